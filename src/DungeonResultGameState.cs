@@ -1,7 +1,6 @@
 using UnityEngine;
 using SynoRel;
 using AGUnityEngine.UI;
-using TMPro;
 
 public class DungeonResultGameState : GameFlowState<MainGameState> {
 	public DungeonResultGameState(GameStateMachine<MainGameState> stateMachine) : base(stateMachine) {

@@ -1,6 +1,5 @@
 using System;
 using SynoRel.concurrent;
-using SynoRel.utility;
 using AGUnityEngine.scheduler;
 using AssemblyCSharp.Assets.Scripts.Infrastructure;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SynoRel.structure;
 using SynoRel.observable;
 using AGUnityEngine.UI;
 using SynoRel.concurrent;

@@ -2,7 +2,6 @@ using UnityEngine;
 using SynoRel.observable;
 using SynoRel.concurrent;
 using AGUnityEngine.UI;
-using SynoRel.structure;
 using System.Collections.Generic;
 
 public class HighscoreScreen : UIPanelElement

@@ -217,7 +217,10 @@ public class PlayerPrefsWrapper
      */
     public static bool SetHighestScore(int score)
     {
-        // This stores nothing and returns true for any score.
+        if (score <= GetHighestScore())
+            return false;
+
+        PlayerPrefs.SetInt(HIGHEST_SCORE, score);
         return true;
     }
 

@@ -41,7 +41,7 @@ public class TestScreen : UIPanelElement
         Observable.attachSubMap(this, showInterstitial, "showInterstitial");
         showInterstitial.setLeftClick(() => 
             {
-                
+                AdMobManager.instance.ShowInterstitial();
             });
 
         Observable.attachSubMap(this, isInterstitialReady, "isInterstitialReady");
