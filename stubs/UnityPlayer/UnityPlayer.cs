@@ -13,9 +13,6 @@ using UnityEngine.SceneManagement;
 
 public static class UnityPlayer
 {
-    /// <summary>
-    /// The showing panels' names, the last shown last.
-    /// </summary>
     private static readonly List<string> shown = new List<string>();
 
     /// <summary>
@@ -106,7 +103,7 @@ public static class UnityPlayer
     private static object Find(string name)
     {
         int dot = name.IndexOf('.');
-        IEnumerable<string> panels = dot < 0 ? Enumerable.Reverse(shown) : shown.Where(panel => panel == name.Substring(0, dot));
+        IEnumerable<string> panels = dot < 0 ? Enumerable.Reverse(Showing()) : Showing().Where(panel => panel == name.Substring(0, dot));
         foreach (string panel in panels)
         {
             object element = UIController.instance.attachedPanels[panel][name.Substring(dot + 1)];
@@ -116,6 +113,17 @@ public static class UnityPlayer
             }
         }
         return null;
+    }
+
+    /// <summary>
+    /// The showing panels' names, the last shown last.
+    /// </summary>
+    private static List<string> Showing()
+    {
+        IReadOnlyDictionary<string, UIPanelElement> panels = UIController.instance.attachedPanels;
+        shown.RemoveAll(panel => !panels[panel].isShowing);
+        shown.AddRange(panels.Keys.Where(panel => panels[panel].isShowing && !shown.Contains(panel)));
+        return shown;
     }
 
     private static bool Use(object element, string command, string argument)
@@ -141,13 +149,10 @@ public static class UnityPlayer
     /// </summary>
     private static void Print()
     {
-        IReadOnlyDictionary<string, UIPanelElement> panels = UIController.instance.attachedPanels;
-        shown.RemoveAll(panel => !panels[panel].isShowing);
-        shown.AddRange(panels.Keys.Where(panel => panels[panel].isShowing && !shown.Contains(panel)));
-        foreach (string panel in shown)
+        foreach (string panel in Showing())
         {
             Console.WriteLine("[" + panel + "]");
-            foreach (KeyValuePair<string, object> field in panels[panel])
+            foreach (KeyValuePair<string, object> field in UIController.instance.attachedPanels[panel])
             {
                 Console.WriteLine("  " + Describe(field.Key, field.Value));
             }
