@@ -29,10 +29,12 @@ public static class GameDriver
     }
 
     /// <summary>
-    /// Returns to the main menu and starts a new log.
+    /// Drops what an earlier test left pending (such as a continue), returns to the main menu
+    /// and starts a new log.
     /// </summary>
     public static void Start()
     {
+        SynoRel.scheduler.SchedulerFactory.getScheduler().clearAll();
         MainGameStateController.instance.gotoMainMenu();
         Engine.Frame();
         Clear();
