@@ -99,14 +99,11 @@ namespace UnityEngine
 
         public float progress { get; private set; }
 
-        public bool isDone { get; private set; }
-
         public event Action<AsyncOperation> completed;
 
         internal void finish()
         {
             progress = 1f;
-            isDone = true;
             if (completed != null)
             {
                 completed(this);
