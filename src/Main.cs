@@ -18,6 +18,7 @@ public class Main : MonoBehaviour {
         } else
         {
             DestroyImmediate(this.gameObject);
+            return;
         }
 
         LeaderboardGetSet.ShouldILogin ();

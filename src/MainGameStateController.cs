@@ -17,6 +17,7 @@ public class MainGameStateController : MonoBehaviour
         else
         {
             DestroyImmediate(this.gameObject);
+            return;
         }
         // All states are registered before Start, so the first changeState can find MainMenu.
         this.stateMachine.registerState(new MainMenuState(stateMachine));

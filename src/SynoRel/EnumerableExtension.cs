@@ -20,15 +20,15 @@ namespace SynoRel
         public static IEnumerable<Pair<A, B>> zipWith<A, B>(this IEnumerable<A> e, Func<A, B> selectFn)
         {
             // The source is enumerated once, and selectFn runs lazily, once for each item.
-            var itor = e.GetEnumerator();
+            using var itor = e.GetEnumerator();
             while (itor.MoveNext())
                 yield return new Pair<A, B>(itor.Current, selectFn(itor.Current));
         }
 
         public static IEnumerable<C> zipWith<A, B, C>(this IEnumerable<A> ea, IEnumerable<B> eb, Func<A, B, C> zipFn)
         {
-            var aItor = ea.GetEnumerator();
-            var bItor = eb.GetEnumerator();
+            using var aItor = ea.GetEnumerator();
+            using var bItor = eb.GetEnumerator();
             // The result stops at the shorter sequence. With 3 and 5 items it yields 3.
             while (aItor.MoveNext() && bItor.MoveNext())
                 yield return zipFn(aItor.Current, bItor.Current);

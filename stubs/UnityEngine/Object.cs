@@ -43,10 +43,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Adds a component and runs its Awake at once, as Unity does.
+        /// Adds a component and runs its Awake at once, as Unity does; a destroyed object throws.
         /// </summary>
         public T AddComponent<T>() where T : Component, new()
         {
+            if (destroyed)
+            {
+                throw new MissingReferenceException(name + " has been destroyed");
+            }
             T component = new T();
             component.name = name;
             component.gameObject = this;

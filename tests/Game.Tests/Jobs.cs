@@ -38,6 +38,12 @@ public class Jobs
         Run("tap highscoreButton");
         Assert.Equal(20, HighscoreRows().Count(row => (string)row["nameText"] == ""));
         Assert.Equal("Unavailable", Panel("HighscoreScreen")["myScoreText"]);
+
+        // A second Main or state controller destroys itself and leaves the first in charge.
+        Main main = Main.instance;
+        new UnityEngine.GameObject("Main").AddComponent<Main>();
+        new UnityEngine.GameObject("Controller").AddComponent<MainGameStateController>();
+        Assert.Same(main, Main.instance);
     }
 
     [Fact]

@@ -202,6 +202,12 @@ public class EnumerableExtensionTests
         var p = pairs.Last();
         Equal("d4", p.first + p.second);
         Equal(new[] { "bb1", "a2" }, words.zipWith(new[] { 1, 2 }, (w, i) => w + i));
+        // The zips release their sources, also one that they leave unfinished.
+        var released = 0;
+        IEnumerable<int> Source() { try { yield return 1; yield return 2; } finally { released++; } }
+        Equal(1, Source().zipWith(i => i).First().first);
+        Equal(new[] { 2 }, new[] { 1 }.zipWith(Source(), (a, b) => a + b));
+        Equal(2, released);
         Equal(0, new string[0].maxOrDefault(w => w.Length));
         Equal(2, words.maxOrDefault(w => w.Length));
         Equal(1, words.minOrDefault(w => w.Length));
