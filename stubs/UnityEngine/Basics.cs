@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug, Mathf, Random, Application and MissingReferenceException: the console takes the log.
+// Stand-in for Unity's Debug, Mathf, Random and Application: the console takes the log.
 using System;
 
 namespace UnityEngine
@@ -63,16 +63,6 @@ namespace UnityEngine
         public static string version
         {
             get { return "1.0"; }
-        }
-    }
-
-    /// <summary>
-    /// Thrown on use of an object that has been destroyed.
-    /// </summary>
-    public class MissingReferenceException : Exception
-    {
-        public MissingReferenceException(string message) : base(message)
-        {
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's object model (Object, GameObject, Component, MonoBehaviour).
 // Unity is not on these machines: Engine (Engine.cs) sends the messages that Unity would.
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -49,7 +50,7 @@ namespace UnityEngine
         {
             if (destroyed)
             {
-                throw new MissingReferenceException(name + " has been destroyed");
+                throw new InvalidOperationException(name + " has been destroyed");
             }
             T component = new T();
             component.name = name;
